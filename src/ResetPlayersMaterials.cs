@@ -1,0 +1,31 @@
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using UnityEngine.SceneManagement;
+
+public class ResetPlayersMaterials : MonoBehaviour {
+
+
+
+		public Material ownPlayerBodyMarks;
+		public Material enemyPlayerBodyMarks;
+
+
+		// Use this for initialization
+		void Start () {
+	
+
+			// Runs once when this component starts, loading every player gym value.
+			GameConstants.loadAllPlayerGymValues();
+
+
+		}
+
+
+	
+
+		// Update is called once per frame
+		void Update () {
+	
+		}
+}

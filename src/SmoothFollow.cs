@@ -1,0 +1,70 @@
+using UnityEngine;
+
+/// <summary>
+/// Camera that trails the object tagged ShadowBall with damped yaw and height.
+/// </summary>
+public class SmoothFollow : MonoBehaviour {
+
+
+
+	private Transform target;
+
+	private GameObject camera1;
+	private GameObject camera2;
+	public Ball ball;
+	public bool shouldTrack;
+
+	// The distance in the x-z plane to the target
+	public float distance = 10.0f;
+	// the height we want the camera to be above the target
+	public float height = 5.0f;
+
+	public float heightDamping = 2.0f;
+	public float rotationDamping = 3.0f;
+
+	// Use this for initialization
+	void Start () {
+
+		this.camera1 = GameObject.FindGameObjectWithTag ("Camera1");
+		this.camera2 = GameObject.FindGameObjectWithTag ("Camera2");
+	}
+
+	void LateUpdate () {
+
+
+		// The target is looked up by tag every frame, and this throws if no ShadowBall exists.
+		this.target = GameObject.FindGameObjectWithTag("ShadowBall").transform;
+		float wantedRotationAngle = target.eulerAngles.y;
+		float wantedHeight = target.position.y + height;
+		
+		float currentRotationAngle = transform.eulerAngles.y;
+		float currentHeight = transform.position.y;
+		
+		// Damp the rotation around the y-axis
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		
+		// Damp the height
+		currentHeight = Mathf.Lerp (currentHeight, wantedHeight, heightDamping * Time.deltaTime);
+		
+		// Convert the angle into a rotation, by which we then reposition our camera
+		Quaternion currentRotation = Quaternion.Euler (0, currentRotationAngle, 0);
+		
+		// Set the position of the camera on the x-z plane to:
+		// distance meters behind the target
+		transform.position = target.position;
+		transform.position -= currentRotation * Vector3.forward * distance;
+		
+		// Set the height of the camera
+		transform.position = new Vector3(transform.position.x, currentHeight, transform.position.z);
+		
+		// Always look at the target
+		transform.LookAt (target, Vector3.up);
+		
+	
+
+	}
+
+	// Update is called once per frame
+	void Update () {
+	}
+}
