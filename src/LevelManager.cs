@@ -203,6 +203,9 @@ public class LevelManager : MonoBehaviour
 				GetComponent<AudioSource>().PlayOneShot (PeopleAudio);
 				// A zero wait still defers the clock and bell to a later frame.
 				yield return new WaitForSeconds (0.0f);		
+				GameConstants.canPlay = true;
+				playerCombat.playerCurrentState = playerCombat.playerState.idle;
+				AiScript.enemyCurrentState = AiScript.enemyState.idle;
 				// Ticks every 0.5 s of scaled time, so each unit of currentSecond is half a
 				// second: a totTime of 60 lasts 30 s at normal speed.
 				InvokeRepeating ("Clock", 0.5f, 0.5f);
@@ -391,6 +394,8 @@ public class LevelManager : MonoBehaviour
 								matchResults = "you loose by knockout.";
 						}
 				}
+				if (GameConstants.mode == GameConstants.GameMode.WORLDCUP)
+						GameConstants.wcRecordMatch ();
 		}
 		
 		public void DisablePlayerScripts ()

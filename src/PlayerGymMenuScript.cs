@@ -227,7 +227,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
         InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= new InsufficientAmountDialogListener.OnClickEvent(this.AlertDialogConfirmButtonClicked);
     }
 
-    private void updateCoins()
+    public void updateCoins()
     {
         // Requires an object tagged Header holding a HeaderMenuListener in the scene, or this
         // throws.

@@ -15,12 +15,13 @@ public class TournamentMatchEndMenuManager : MonoBehaviour {
 	public UILabel matchSummaryText;
     public UILabel menuTitleLabel;
 	/// <summary>
-	/// Never assigned in this class, so it stays false and Start always destroys the next-match
-	/// button.
+	/// Set in Start from GameConstants.winner; Start destroys the next-match button when it is
+	/// false.
 	/// </summary>
 	bool isPlayerWonMatch;
 	
 	void Start () {
+		isPlayerWonMatch = GameConstants.winner == GameConstants.Winner.PLAYER;
 
         menuTitleLabel.text = GameModeManager.tournamentMatchTitle(GameModeManager.tournamentMatchNumber);
         Debug.Log(GameModeManager.tournamentMatchNumber + " " + GameModeManager.tournamentTotalMatches);

@@ -30,7 +30,7 @@ public class TournamentPostMatchSummary : MonoBehaviour {
             // again.
             GameConstants.updateCoins(GameConstants.getCoins() + val );
             // Requires an object tagged "PlayerGymDialog" in the scene, or this line throws.
-            GameObject.FindGameObjectWithTag("PlayerGymDialog").GetComponent<PlayerEfficiencyMenuListener>().updateCoins();
+            GameObject.FindGameObjectWithTag("PlayerGymDialog").GetComponent<PlayerGymMenuScript>().updateCoins();
 
         }
 		else if(GameConstants.winner == GameConstants.Winner.AI)

@@ -1,0 +1,67 @@
+using UnityEngine;
+
+/// <summary>
+/// Teams, boxers, the chosen match length and the scene changes. Team names double as flag sprite
+/// names and localization keys; index 0 is never picked by the team arrows.
+/// </summary>
+public static class ControllerScript
+{
+	private static string[] arrayOfTeams = { "World", "USA", "Mexico", "Cuba", "Russia", "England", "Japan", "Ghana", "Brazil" };
+	private static string[] arrayOfPlayerNames = { "Champion", "Jake Stone", "Luis Vargas", "Raul Pena", "Ivan Orlov", "Tom Barker", "Kenji Mori", "Kofi Mensah", "Davi Souza" };
+
+	/// <summary>The world cup's eight teams; slot 0 becomes the player's team, and callers overwrite entries.</summary>
+	public static string[] getArrayOfTopPlayingTeamss = arrayOfTeams[0..8];
+
+	public static int team1 = 1;
+	public static string team1Name = arrayOfTeams[1];
+	public static int team2 = 8;
+	public static string myPlayerName;
+	public static bool sprintEnabled;
+
+	public static string getTeamNameInt(int index)
+	{
+		return arrayOfTeams[index];
+	}
+
+	public static string[] getArrayOfTeams()
+	{
+		return arrayOfTeams;
+	}
+
+	public static string[] getArrayOfPlayerNames()
+	{
+		return (string[])arrayOfPlayerNames.Clone();
+	}
+
+	/// <summary>Match length, 1 to 5; GameConstants.totTime follows it.</summary>
+	public static void setGamePlayTimeFactor(int factor)
+	{
+		PlayerPrefs.SetInt("gamePlayTimeFactor", factor);
+		PlayerPrefs.Save();
+	}
+
+	public static int getGamePlayTimeFactor()
+	{
+		return PlayerPrefs.GetInt("gamePlayTimeFactor", 1);
+	}
+
+	public static bool isSoundOn()
+	{
+		return GameConstants.isSoundOn();
+	}
+
+	public static void LoadMainMenuScene()
+	{
+		Application.LoadLevel("MainMenuScene");
+	}
+
+	public static void LoadGamePlayScene()
+	{
+		Application.LoadLevel("Boxing_Match");
+	}
+
+	public static void LoadVictoryMenuScene()
+	{
+		Application.LoadLevel("PlayerCelebrationScene");
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The football match clock, in seconds.
+/// </summary>
+public class ScorerTime
+{
+	public float timeMatch;
+}

@@ -1,0 +1,34 @@
+// Stand-in for the Unity engine's PlayerPrefs: saved values by key, kept in memory for the run.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public static class PlayerPrefs
+	{
+		internal static readonly Dictionary<string, object> values = new Dictionary<string, object> ();
+
+		private static T Get<T> (string key, T defaultValue)
+		{
+			object value;
+			return values.TryGetValue (key, out value) && value is T t ? t : defaultValue;
+		}
+
+		public static int GetInt (string key, int defaultValue = 0) { return Get (key, defaultValue); }
+
+		public static float GetFloat (string key, float defaultValue = 0f) { return Get (key, defaultValue); }
+
+		public static string GetString (string key, string defaultValue = "") { return Get (key, defaultValue); }
+
+		public static void SetInt (string key, int value) { values [key] = value; }
+
+		public static void SetFloat (string key, float value) { values [key] = value; }
+
+		public static void SetString (string key, string value) { values [key] = value; }
+
+		public static bool HasKey (string key) { return values.ContainsKey (key); }
+
+		public static void Save ()
+		{
+		}
+	}
+}
