@@ -39,6 +39,13 @@ public abstract class GameTest
 		return EngineHost.Create<T>(typeof(T).Name, alongside);
 	}
 
+	/// <summary>Whether an instance of the Resources prefab at that path is in the scene.</summary>
+	protected static bool Opened(string path)
+	{
+		string name = path.Substring(path.LastIndexOf('/') + 1) + "(Clone)";
+		return System.Array.Exists(Object.FindObjectsOfType<Transform>(), t => t.name == name);
+	}
+
 	/// <summary>The header bar with its coin label, which several screens update.</summary>
 	protected static UILabel Header()
 	{
