@@ -20,6 +20,7 @@ public abstract class GameTest
 		GameConstants.playerLife = GameConstants.enemyLife = 100;
 		GameConstants.ENEMY_ATTACK_VALUE = GameConstants.ENEMY_DEFENCE_VALUE = GameConstants.ENEMY_QUICKNESS_VALUE = 40;
 		GameConstants.totRounds = 3;
+		LevelManager.playerTotalHits = LevelManager.playerSuccessfulHits = LevelManager.enemyTotalHits = LevelManager.enemySuccessfulHits = 0;
 		GameConstants.suddenDeathMatchNumber = 1;
 		GameConstants.loadAllPlayerGymValues();
 		GameConstants.wcQuitAndResetStaticVariables();
