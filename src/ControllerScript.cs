@@ -9,8 +9,11 @@ public static class ControllerScript
 	private static string[] arrayOfTeams = { "World", "USA", "Mexico", "Cuba", "Russia", "England", "Japan", "Ghana", "Brazil" };
 	private static string[] arrayOfPlayerNames = { "Champion", "Jake Stone", "Luis Vargas", "Raul Pena", "Ivan Orlov", "Tom Barker", "Kenji Mori", "Kofi Mensah", "Davi Souza" };
 
-	/// <summary>The world cup's eight teams; slot 0 becomes the player's team, and callers overwrite entries.</summary>
-	public static string[] getArrayOfTopPlayingTeamss = arrayOfTeams[0..8];
+	/// <summary>
+	/// The world cup draws slots 0 to 7, slot 0 becoming the player's team; callers put the last
+	/// entry, which is outside the draw, in place of the player's team.
+	/// </summary>
+	public static string[] getArrayOfTopPlayingTeamss = (string[])arrayOfTeams.Clone();
 
 	public static int team1 = 1;
 	public static string team1Name = arrayOfTeams[1];

@@ -27,7 +27,7 @@ public abstract class GameTest
 		ControllerScript.team1 = 1;
 		ControllerScript.team1Name = ControllerScript.getTeamNameInt(1);
 		ControllerScript.team2 = 8;
-		ControllerScript.getArrayOfTopPlayingTeamss = ControllerScript.getArrayOfTeams()[0..8];
+		ControllerScript.getArrayOfTopPlayingTeamss = (string[])ControllerScript.getArrayOfTeams().Clone();
 		MenuManager.state = MenuManager.MenuState.MAIN;
 		MenuManager.subState = MenuManager.GameState.NONE;
 		foreach (System.Type dialog in new[] { typeof(AlertDialogManager), typeof(InsufficientAmountDialogListener) })
