@@ -27,7 +27,7 @@ namespace UnityEngine
 			public int wakeFrame;
 		}
 
-		public bool isActiveAndEnabled {
+		internal bool isActiveAndEnabled {
 			get { return enabled && !destroyed && gameObject.activeInHierarchy; }
 		}
 

@@ -41,7 +41,7 @@ namespace UnityEngine
 			return gap.magnitude <= maxDistanceDelta ? target : current + gap.normalized * maxDistanceDelta;
 		}
 
-		public static Vector3 Cross (Vector3 a, Vector3 b)
+		internal static Vector3 Cross (Vector3 a, Vector3 b)
 		{
 			return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
