@@ -17,11 +17,6 @@ public class DialogTests : GameTest
 		return screen;
 	}
 
-	private static T Find<T>() where T : Component
-	{
-		return (T)Object.FindObjectOfType(typeof(T));
-	}
-
 	[Fact]
 	public void AlertDialogShowsItsOptionsAndConfirmsOnce()
 	{

@@ -11,6 +11,14 @@ public class FightTests : GameTest
 		return levelManager;
 	}
 
+	private LevelManager StartTutorial()
+	{
+		GameConstants.mode = GameConstants.GameMode.TUTORIAL;
+		LevelManager levelManager = FightScene.Build();
+		EngineHost.Step(2);
+		return levelManager;
+	}
+
 	[Fact]
 	public void WarmUpLeadsIntoRoundOne()
 	{
@@ -32,7 +40,7 @@ public class FightTests : GameTest
 		LevelManager levelManager = StartFight();
 		GameConstants.PLAYER_ATTACK_VALUE = 90;
 		GameConstants.ENEMY_QUICKNESS_VALUE = GameConstants.ENEMY_DEFENCE_VALUE = 0;
-		ActionSwipeListener hand = (ActionSwipeListener)Object.FindObjectOfType(typeof(ActionSwipeListener));
+		ActionSwipeListener hand = Find<ActionSwipeListener>();
 		for (int i = 0; i < 40 && GameConstants.enemyLife > 0; i++) {
 			Drag(hand, i % 2 == 0, 0);
 			EngineHost.Run(0.5f);
@@ -71,10 +79,8 @@ public class FightTests : GameTest
 	[Fact]
 	public void TutorialOpponentNeverHitsAndTakesNoDamage()
 	{
-		GameConstants.mode = GameConstants.GameMode.TUTORIAL;
-		LevelManager levelManager = FightScene.Build();
-		EngineHost.Step(2);
-		ActionSwipeListener hand = (ActionSwipeListener)Object.FindObjectOfType(typeof(ActionSwipeListener));
+		LevelManager levelManager = StartTutorial();
+		ActionSwipeListener hand = Find<ActionSwipeListener>();
 		Assert.Equal("TutorialMenu", hand.name);
 		for (int i = 0; i < 6; i++) {
 			Drag(hand, i % 2 == 0, 0);
@@ -88,10 +94,8 @@ public class FightTests : GameTest
 	[Fact]
 	public void DragPicksThePunchAndBusyOrIdleFightersDropIt()
 	{
-		GameConstants.mode = GameConstants.GameMode.TUTORIAL;
-		LevelManager levelManager = FightScene.Build();
-		EngineHost.Step(2);
-		ActionSwipeListener hand = (ActionSwipeListener)Object.FindObjectOfType(typeof(ActionSwipeListener));
+		LevelManager levelManager = StartTutorial();
+		ActionSwipeListener hand = Find<ActionSwipeListener>();
 		Animation clips = levelManager.player.GetComponent<Animation>();
 		foreach ((bool left, float rise, string punch) in new[] { (true, 11f, "uppercutleft"), (true, 10f, "jab"), (false, 11f, "uppercutright"), (false, -20f, "cross") }) {
 			Drag(hand, left, rise);
@@ -109,7 +113,7 @@ public class FightTests : GameTest
 	public void AHeldGuardBlocksTheOpponentsPunches()
 	{
 		LevelManager levelManager = StartFight();
-		ActionSwipeListener hand = (ActionSwipeListener)Object.FindObjectOfType(typeof(ActionSwipeListener));
+		ActionSwipeListener hand = Find<ActionSwipeListener>();
 		hand.leftAttackPressed();
 		EngineHost.Run(10f);
 		Assert.True(LevelManager.enemyTotalHits > 2);

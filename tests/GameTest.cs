@@ -40,6 +40,12 @@ public abstract class GameTest
 		return EngineHost.Create<T>(typeof(T).Name, alongside);
 	}
 
+	/// <summary>The first active T in the scene.</summary>
+	protected static T Find<T>() where T : Component
+	{
+		return (T)Object.FindObjectOfType(typeof(T));
+	}
+
 	/// <summary>Whether an instance of the Resources prefab at that path is in the scene.</summary>
 	protected static bool Opened(string path)
 	{

@@ -39,7 +39,7 @@ public class MenuTests : GameTest
 		gym.increaseDefenceButton();
 		Assert.Equal(0, GameConstants.getCoins());
 		gym.increaseDefenceButton();
-		InsufficientAmountDialogListener dialog = (InsufficientAmountDialogListener)Object.FindObjectOfType(typeof(InsufficientAmountDialogListener));
+		InsufficientAmountDialogListener dialog = Find<InsufficientAmountDialogListener>();
 		Assert.Equal((150, "150", 20f), (GameConstants.neededCoins, dialog.neededCoinsLabel.text, GameConstants.PLAYER_DEFENCE_VALUE));
 	}
 
@@ -88,7 +88,7 @@ public class MenuTests : GameTest
 		Assert.Equal(("USA", "1", "1000"), (versus.team2Name.text, versus.RankLabel.text, versus.playerPriceLabel.text));
 		versus.buyButtonClicked();
 		Assert.Equal((100, false), (GameConstants.neededCoins, GameConstants.isItemUnlocked("Opponent_1")));
-		Assert.NotNull(Object.FindObjectOfType(typeof(InsufficientAmountDialogListener)));
+		Assert.NotNull(Find<InsufficientAmountDialogListener>());
 
 		versus.buttonUpClicked();
 		Assert.Equal("Brazil", versus.team2Name.text);

@@ -112,7 +112,7 @@ public class WorldCupTests : GameTest
 	{
 		Table(3, ("Mexico", 9), ("Ghana", 3), ("Japan", 3), ("England", 3), ("Russia", 6), ("Cuba", 6), ("Brazil", 3), ("USA", 0));
 		Groups().nextButtonClicked();
-		AlertDialogManager alert = (AlertDialogManager)Object.FindObjectOfType(typeof(AlertDialogManager));
+		AlertDialogManager alert = Find<AlertDialogManager>();
 		Assert.StartsWith("good job", alert.descriptionLabel.text);
 		alert.okButtonClicked();
 		Assert.True(Opened("Menus/wcKnockOuts"));
@@ -138,7 +138,7 @@ public class WorldCupTests : GameTest
 		GameConstants.wcknockoutMatch = 2;
 		GameConstants.wcSavetournamentStaticVariablesValue();
 		Groups().backButtonClicked();
-		((AlertDialogManager)Object.FindObjectOfType(typeof(AlertDialogManager))).okButtonClicked();
+		(Find<AlertDialogManager>()).okButtonClicked();
 		Assert.Equal((0, 0, true), (GameConstants.wcMatchNumber, GameConstants.wcknockoutMatch, Opened("Menus/CareerMenu")));
 	}
 
@@ -188,7 +188,7 @@ public class WorldCupTests : GameTest
 		wcGroupStage groups = Groups();
 		Assert.Equal(("Mexico", "6", "2", "1"), (Row(groups.wcGroupA[0], 3), Row(groups.wcGroupA[0], 4), Row(groups.wcGroupA[0], 0), Row(groups.wcGroupA[0], 1)));
 		groups.nextButtonClicked();
-		((AlertDialogManager)Object.FindObjectOfType(typeof(AlertDialogManager))).okButtonClicked();
+		(Find<AlertDialogManager>()).okButtonClicked();
 
 		KnockOuts().nextButtonClicked();
 		string semiFinal = GameConstants.tournamentOppenentTeam;
