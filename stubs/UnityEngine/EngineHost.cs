@@ -56,17 +56,11 @@ namespace UnityEngine
 			GameObject go = new GameObject (name);
 			go.SetActive (false);
 			foreach (Type type in alongside)
-				Add (go, type);
+				go.AddComponent (type);
 			T component = go.AddComponent<T> ();
 			Wire (component);
 			go.SetActive (true);
 			return component;
-		}
-
-		private static Component Add (GameObject go, Type type)
-		{
-			MethodInfo add = typeof(GameObject).GetMethod ("AddComponent").MakeGenericMethod (type);
-			return (Component)Invoke (add, go, null);
 		}
 
 		public static T Wire<T> (T component) where T : Component
@@ -83,7 +77,7 @@ namespace UnityEngine
 					child.transform.parent = holder.transform;
 					value = child;
 					if (type != typeof(GameObject))
-						value = type == typeof(Transform) ? child.transform : Add (child, type);
+						value = type == typeof(Transform) ? child.transform : child.AddComponent (type);
 					if (type == typeof(UILabel))
 						child.AddComponent<UILocalize> ();
 				} else if (type == typeof(Material)) {

@@ -71,7 +71,13 @@ namespace UnityEngine
 
 		public T AddComponent<T> () where T : Component, new()
 		{
-			T component = new T ();
+			return (T)AddComponent (typeof(T));
+		}
+
+		/// <summary>Host side: adds a component of a type known only when the host runs.</summary>
+		internal Component AddComponent (Type type)
+		{
+			Component component = (Component)Activator.CreateInstance (type);
 			component.gameObject = this;
 			components.Add (component);
 			if (component is MonoBehaviour b && activeInHierarchy) {
