@@ -13,7 +13,11 @@ public class LevelSelectionManager
 	public static LevelSelectionManager instance = new LevelSelectionManager();
 
 	public int selectedMapNumber;
-	public string selectedOponentCountry;
+	/// <summary>The opponent's country, kept as ControllerScript.team2, which the fight reads.</summary>
+	public string selectedOponentCountry {
+		get { return ControllerScript.getTeamNameInt(ControllerScript.team2); }
+		set { ControllerScript.team2 = System.Array.IndexOf(ControllerScript.getArrayOfTeams(), value); }
+	}
 
 	public string[] teamsForContinent(int map)
 	{

@@ -30,6 +30,7 @@ public class DialogTests : GameTest
 		AlertDialogManager dialog = Find<AlertDialogManager>();
 		Assert.Equal(("quit?", false, true, "25"), (dialog.descriptionLabel.text, dialog.closeButton.activeSelf, dialog.coinWidget.activeSelf, dialog.coinLabel.text));
 		dialog.okButtonClicked();
+		EngineHost.Step();
 		Assert.Equal((1, true), (confirmed, dialog == null));
 	}
 
@@ -73,6 +74,7 @@ public class DialogTests : GameTest
 		InsufficientAmountDialogListener insufficient = Find<InsufficientAmountDialogListener>();
 		Assert.Equal((30, 70, "70"), (GameConstants.getCoins(), GameConstants.neededCoins, insufficient.neededCoinsLabel.text));
 		insufficient.okButtonClicked();
+		EngineHost.Step();
 		Assert.True(insufficient == null);
 	}
 
@@ -152,6 +154,7 @@ public class DialogTests : GameTest
 		earn.ShowRewardVideo();
 		Assert.Equal(0, GameConstants.getCoins());
 		earn.backButtonClicked();
+		EngineHost.Step();
 		Assert.Equal((true, MenuManager.MenuState.MAIN_MENU, true), (Opened("Menus/MainMenu"), MenuManager.state, earn == null));
 	}
 }

@@ -34,6 +34,7 @@ public class MenuTests : GameTest
 		EngineHost.Step();
 		gym.increaseStrengthButton();
 		Assert.Equal((90f, 100), (GameConstants.PLAYER_ATTACK_VALUE, GameConstants.getCoins()));
+		EngineHost.Step();
 		Assert.True(gym.buyStrengthLabel == null);
 
 		gym.increaseDefenceButton();
@@ -53,8 +54,10 @@ public class MenuTests : GameTest
 
 		MenuManager.subState = MenuManager.GameState.NONE;
 		Application.LoadLevel("Boxing_Match");
+		Header();
 		PlayerGymMenuScript gym = Make<PlayerGymMenuScript>();
 		gym.BackButtonClicked();
+		EngineHost.Step();
 		Assert.True(gym == null);
 		Assert.False(Opened("Menus/MainMenu"));
 
@@ -197,7 +200,7 @@ public class MenuTests : GameTest
 	{
 		LevelSelectionManager.instance.selectedMapNumber = 1;
 		CountrySelectionMenuListener menu = Make<CountrySelectionMenuListener>();
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < 4; i++) {
 			GameObject button = new GameObject("flag");
 			button.transform.parent = menu.countryButtonsParent.transform;
 			button.AddComponent<UISprite>();
@@ -208,6 +211,6 @@ public class MenuTests : GameTest
 		Transform buttons = menu.countryButtonsParent.transform;
 		Assert.Equal((2, "Russia", "England"), (buttons.childCount, buttons.GetChild(0).name, buttons.GetChild(1).GetComponent<UIButton>().pressedSprite));
 		buttons.GetChild(1).gameObject.SendMessage("OnClick");
-		Assert.Equal(("England", "Boxing_Match"), (LevelSelectionManager.instance.selectedOponentCountry, Application.loadedLevelName));
+		Assert.Equal(("England", "Boxing_Match"), (ControllerScript.getTeamNameInt(ControllerScript.team2), Application.loadedLevelName));
 	}
 }

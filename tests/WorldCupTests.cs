@@ -92,6 +92,7 @@ public class WorldCupTests : GameTest
 		Assert.Equal(("Mexico", "Mexico", "Match # 0"), (groups.wcGroupA[0].GetComponentInChildren<UISprite>().spriteName, Row(groups.wcGroupA[0], 3), groups.matchTitleLabel.text));
 
 		groups.nextButtonClicked();
+		EngineHost.Step();
 		Assert.Equal(("Ghana", 7, true), (GameConstants.tournamentOppenentTeam, ControllerScript.team2, Opened("SubMenus/VersusMenu3d")));
 		Assert.True(groups == null);
 	}

@@ -10,7 +10,7 @@ namespace UnityEngine
 		{
 			Debug.Log ("LoadLevel " + name);
 			foreach (GameObject go in EngineHost.Scene ())
-				Object.Destroy (go);
+				Object.DestroyNow (go);
 			loadedLevelName = name;
 			System.Action build;
 			if (EngineHost.scenes.TryGetValue (name, out build))

@@ -5,7 +5,8 @@
 //   Wire(component)        fills each unset public GameObject, component, Material or AudioClip
 //                          field with a new child object (under a holder of its own) or asset
 //   Step(frames), Run(seconds), RunUntil(condition, maxSeconds)   run frames of frameTime each:
-//                          Start (once), Update, due Invokes and coroutines, LateUpdate, OnGUI
+//                          Start (once), Update, due Invokes and coroutines, LateUpdate, OnGUI,
+//                          then what Destroy was called on in or before the frame is destroyed
 //   PressKey(key), HoldKey(name), ReleaseKey(name), MoveMouse(x, y), ClickButton(text)
 //   SetPrefab(path, build) what Instantiate(Resources.Load(path)) builds
 //   SetScene(name, build)  what Application.LoadLevel(name) builds
@@ -20,6 +21,7 @@ namespace UnityEngine
 	public static class EngineHost
 	{
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
+		internal static readonly List<Object> pending = new List<Object> ();
 		internal static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action> ();
 		private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
 
@@ -34,8 +36,9 @@ namespace UnityEngine
 
 		public static void Reset ()
 		{
+			pending.Clear ();
 			foreach (GameObject go in Scene ())
-				Object.Destroy (go);
+				Object.DestroyNow (go);
 			Time.time = 0;
 			Time.frameCount = 0;
 			Time.timeScale = 1f;
@@ -132,6 +135,11 @@ namespace UnityEngine
 			}
 			Each ("LateUpdate");
 			Each ("OnGUI");
+			while (pending.Count > 0) {
+				Object obj = pending [0];
+				pending.RemoveAt (0);
+				Object.DestroyNow (obj);
+			}
 			Input.releasedThisFrame.Clear ();
 			GUI.clicked.Clear ();
 		}

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's UnityEngine.Object (the engine can't be had here): a named
-// object that Destroy marks as gone, after which it compares equal to null, as in Unity.
+// object that Destroy marks as gone at the end of the frame (EngineHost), after which it compares
+// equal to null, as in Unity.
 namespace UnityEngine
 {
 	public class Object
@@ -19,6 +20,13 @@ namespace UnityEngine
 		}
 
 		public static void Destroy (Object obj)
+		{
+			if (obj)
+				EngineHost.pending.Add (obj);
+		}
+
+		/// <summary>Host side: ends the object at once, as a scene load or a reset does.</summary>
+		internal static void DestroyNow (Object obj)
 		{
 			if (obj)
 				obj.OnDestroyed ();
