@@ -199,6 +199,7 @@ public class LevelManager : MonoBehaviour
 		public IEnumerator StartNewRound ()
 		{
 
+				plTotalHitsPerRound = plSuccessHitsPerRound = plEffectivityPerRound = aiTotalHitsPerRound = aiSuccessHitsPerRound = aiEffectivityPerRound = 0;
 				
 				GetComponent<AudioSource>().PlayOneShot (PeopleAudio);
 				// A zero wait still defers the clock and bell to a later frame.

@@ -57,7 +57,11 @@ public class FightTests : GameTest
 		GameConstants.totRounds = 2;
 		GameConstants.ENEMY_ATTACK_VALUE = 20;
 		LevelManager levelManager = StartFight();
-		Assert.True(EngineHost.RunUntil(() => levelManager.matchResults != null, 90f));
+		Assert.True(EngineHost.RunUntil(() => GameConstants.aiRoundPoints.Count == 1, 60f));
+		int firstRoundHits = LevelManager.enemySuccessfulHits;
+		Assert.True(EngineHost.RunUntil(() => GameConstants.aiRoundPoints.Count == 2, 60f));
+		Assert.Equal(GameConstants.enemyLife / 20 + (LevelManager.enemySuccessfulHits - firstRoundHits) / 2, GameConstants.aiRoundPoints[1]);
+		Assert.True(EngineHost.RunUntil(() => levelManager.matchResults != null, 30f));
 		Assert.Equal((2, 3), (GameConstants.plRoundPoints.Count, levelManager.currentRound));
 		Assert.True(GameConstants.aiRoundPoints[1] > GameConstants.plRoundPoints[1]);
 		Assert.Equal(("you loose by points", GameConstants.Winner.AI, GameConstants.WinStatus.TIMEOUT), (levelManager.matchResults, GameConstants.winner, GameConstants.winStatus));
