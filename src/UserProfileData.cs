@@ -101,6 +101,7 @@ public class UserProfileData : MonoBehaviour {
 			if (nameLabel.text != string.Empty && ageLabel.text != string.Empty) {
 					name = nameLabel.text;
 					age = ageLabel.text;
+					country = countryLabel.text;
 
 			// Must run before team1 is overwritten below, because the check compares against the
 			// previously saved team. Changing team or name resets the wc, SuddenDeath and leaguae

@@ -27,6 +27,8 @@ public class playerCustomizationSelectionmenu : MonoBehaviour
 		// "Textures/Shirts/Shirt_3".
 		playerShirt.mainTexture = Resources.Load("Textures/Shirts/Shirt_"+GameConstants.loadPlayerShirt()) as Texture2D;
 		playerShort.mainTexture = Resources.Load("Textures/Shorts/Shorts_"+GameConstants.loadPlayerShort()) as Texture2D;
+		number = GameConstants.loadPlayerShirt();
+		shortNumber = GameConstants.loadPlayerShort();
     }
 
     // Update is called once per frame

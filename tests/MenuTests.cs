@@ -147,22 +147,29 @@ public class MenuTests : GameTest
 		Assert.Equal(("Ann", "30", "Mexico"), (GameConstants.getPlayerName(), GameConstants.getPlayerAge(), GameConstants.getPlayerCountry()));
 		Assert.Equal((2, "Mexico", 0, "40"), (PlayerPrefs.GetInt("team1"), ControllerScript.team1Name, GameConstants.wcMatchNumber, coins.text));
 		Assert.True(Opened("Menus/PlayerCustomizationMenu"));
+
+		profile = Make<UserProfileData>();
+		EngineHost.Step();
+		profile.ageLabel.text = "31";
+		profile.okBtnClicked();
+		Assert.Equal(("31", "Mexico"), (GameConstants.getPlayerAge(), GameConstants.getPlayerCountry()));
 	}
 
 	[Fact]
 	public void CustomisationWrapsSavesAndFramesTheEditedPart()
 	{
-		GameConstants.savePlayerShirt(3);
+		GameConstants.savePlayerShirt(6);
+		GameConstants.savePlayerShort(2);
 		playerCustomizationSelectionmenu menu = Make<playerCustomizationSelectionmenu>();
 		EngineHost.Step();
-		Assert.Equal(("Textures/Shirts/Shirt_3", MenuManager.MenuState.PLAYER_CUSTOM_MENU), (menu.playerShirt.mainTexture.name, MenuManager.state));
-		menu.shirtDownButtonClick();
-		menu.shortDownButtonClick();
-		menu.shortUpButtonClick();
-		menu.shortUpButtonClick();
-		Assert.Equal((7, 2, "Textures/Shorts/Shorts_2"), (GameConstants.loadPlayerShirt(), GameConstants.loadPlayerShort(), menu.playerShort.mainTexture.name));
+		Assert.Equal(("Textures/Shirts/Shirt_6", MenuManager.MenuState.PLAYER_CUSTOM_MENU), (menu.playerShirt.mainTexture.name, MenuManager.state));
 		menu.shirtUpButtonClick();
-		Assert.Equal("Textures/Shirts/Shirt_1", menu.playerShirt.mainTexture.name);
+		menu.shirtUpButtonClick();
+		menu.shortDownButtonClick();
+		menu.shortDownButtonClick();
+		Assert.Equal((1, 7, "Textures/Shorts/Shorts_7"), (GameConstants.loadPlayerShirt(), GameConstants.loadPlayerShort(), menu.playerShort.mainTexture.name));
+		menu.shirtDownButtonClick();
+		Assert.Equal("Textures/Shirts/Shirt_7", menu.playerShirt.mainTexture.name);
 
 		CameraAdjustments camera = Make<CameraAdjustments>();
 		EngineHost.Step();
