@@ -119,10 +119,14 @@ public class HudButtonListener : MonoBehaviour
 
 		// The slider shows remaining sprint against 100. For example, a counter of 25 gives 0.75.
 		sprintSlider.value = 1 - (sprintCounter / 100);
-		// Holding the a key counts as a shoot press every frame.
+		// Holding the a key counts as a shoot press every frame; letting it go releases the shoot.
 		if(Input.GetKey("a"))
 		{
 			kickButtonPressed();
+		}
+		else if(Input.GetKeyUp(KeyCode.A))
+		{
+			kickButtonReleased();
 		}
 
 	

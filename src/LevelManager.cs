@@ -328,24 +328,24 @@ public class LevelManager : MonoBehaviour
 			print ("End game");
 			
 			// Sums into the fields, then averages: rounds scoring 7 and 5 give 6. With no rounds
-			// recorded the division is 0/0 and gives NaN.
+			// recorded (a knockout in round 1) both are 0.
 			for(int i = 0; i < GameConstants.plRoundPoints.Count; i++ ){
 				playerPoints += GameConstants.plRoundPoints[i];
 				aiPoints += GameConstants.aiRoundPoints[i];
 			}
 
 			
-			playerPoints = playerPoints /GameConstants.plRoundPoints.Count;
+			playerPoints = playerPoints /Mathf.Max(1, GameConstants.plRoundPoints.Count);
 			GameConstants.totalPlayerPoints = playerPoints;
 			
-			aiPoints = aiPoints / GameConstants.aiRoundPoints.Count;
+			aiPoints = aiPoints / Mathf.Max(1, GameConstants.aiRoundPoints.Count);
 			GameConstants.totalAIPoints = aiPoints;
 			
 
 			print ("My life: " + GameConstants.playerLife/100);
 			print ("Enemy life: " + GameConstants.enemyLife/100);
-			print ("My points: " + playerPoints / (GameConstants.plRoundPoints.Count));
-			print ("Enemy points: " + aiPoints / (GameConstants.aiRoundPoints.Count));
+			print ("My points: " + playerPoints);
+			print ("Enemy points: " + aiPoints);
 
 				
 				if (playerTotalHits > 0)

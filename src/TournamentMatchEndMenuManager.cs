@@ -76,6 +76,7 @@ public class TournamentMatchEndMenuManager : MonoBehaviour {
         {
             // The handler is static, so it is removed again in OnDestroy to avoid calling into a
             // destroyed screen.
+            AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
             AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
             AlertDialogManager.descriptionText = "Are you sure you want to quit Tournament?";
             AlertDialogManager.enableCloseButton = true;

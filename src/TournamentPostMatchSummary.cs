@@ -107,6 +107,7 @@ public class TournamentPostMatchSummary : MonoBehaviour {
 	public void restartButtonClicked()
 	{
         isRestartButtonClicked = true;
+        AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
         AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 		AlertDialogManager.descriptionText = "are you sure you want to restart match?";
 		AlertDialogManager.enableCloseButton = true;

@@ -55,8 +55,7 @@ public class WarmUpPlayersMenuManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Also called by the start button, so the scheduled Invoke calls can still fire after a skip
-	/// and run these steps again.
+	/// Also called by the start button, which first cancels the scheduled Invoke calls.
 	/// </summary>
 	void startGame()
 	{
@@ -89,6 +88,7 @@ public class WarmUpPlayersMenuManager : MonoBehaviour {
 
     public void startMatchButtonClicked()
     {
+        CancelInvoke();
         startGame();
     }
 

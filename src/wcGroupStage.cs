@@ -181,7 +181,7 @@ public class wcGroupStage : MainMenuListener
 			if(ControllerScript.getTeamNameInt(i).Equals(ControllerScript.team1Name)){
 				print("matched: " + teamNamesArray[i]);
 				teamNamesArray[i] = ControllerScript.getTeamNameInt(teamNamesArray.Length-1);
-				PlayerNamesArray[i] = ControllerScript.getTeamNameInt(PlayerNamesArray.Length-1);
+				PlayerNamesArray[i] = PlayerNamesArray[PlayerNamesArray.Length-1];
 			}
 
 			wcTeamArray [i] = teamNamesArray [i];
@@ -274,6 +274,7 @@ public class wcGroupStage : MainMenuListener
 			//if last match with hosting team, got to quarter finalits
 			if (GameConstants.wcMatchNumber == 3 && a1 == ControllerScript.team1Name && GameConstants.wcknockoutMatch == 0)
 			{
+				AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 				AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 				groupA();
 				groupB();
@@ -301,7 +302,7 @@ public class wcGroupStage : MainMenuListener
 		{
 			// Picks the first group A opponent, in table order, that has not yet played the host,
 			// and marks it as played.
-			for(int i = 1; i< 4; i++){
+			for(int i = 0; i< 4; i++){
 				tournamentTeam team = (tournamentTeam)tournament1.wcTeams[i];
 				GameConstants.OpponentPlayerName = team.PlayerName;
 				GameConstants.OpponentTeamName = team.name;
@@ -327,6 +328,7 @@ public class wcGroupStage : MainMenuListener
 	{
 		// After the final, going back offers a full reset instead of returning to the career menu.
 		if(GameConstants.wcknockoutMatch == 2){
+			AlertDialogManager.AlertDialogConfirmButtonClicked -= resetWorldCupAllSettings;
 			AlertDialogManager.AlertDialogConfirmButtonClicked += resetWorldCupAllSettings;
 			AlertDialogManager.descriptionText = "reset the tournament? all changes will be lost.";
 			AlertDialogManager.enableCloseButton = true;
@@ -345,6 +347,13 @@ public class wcGroupStage : MainMenuListener
 		GameConstants.wcQuitAndResetStaticVariables();
 		resetCount = 0;
 		Destroy(transform.root.gameObject);
+		AlertDialogManager.AlertDialogConfirmButtonClicked -= resetWorldCupAllSettings;
+	}
+
+	void OnDestroy()
+	{
+		// A dialog closed without confirming leaves its handler on the static event.
+		AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 		AlertDialogManager.AlertDialogConfirmButtonClicked -= resetWorldCupAllSettings;
 	}
 	public void tournamentRandomTeamSelection()

@@ -202,7 +202,7 @@ public class wcKnockOutStage : MonoBehaviour {
 			MenuManager.state = MenuManager.MenuState.WCKNOCKOUTS;
 			if(GameConstants.wcknockoutMatch == 0){
 				// The player must hold slot 0 of the semi-final or final to get an opponent;
-				// otherwise the loss menu appears and the versus menu still opens.
+				// otherwise only the loss menu appears.
 				if(semiFinalist[0].spriteName.Equals(ControllerScript.team1Name)){
 					GameConstants.tournamentOppenentTeam = semiFinalist[1].spriteName;
 				}
@@ -210,6 +210,7 @@ public class wcKnockOutStage : MonoBehaviour {
 				{
 					Instantiate(Resources.Load("SubMenus/wcLossMenu"));
 					print("You loosed the tournament");
+					return;
 				}
 				Instantiate(Resources.Load("SubMenus/VersusMenu3d"));
 				Destroy(transform.root.gameObject);
@@ -222,6 +223,7 @@ public class wcKnockOutStage : MonoBehaviour {
 				{
 					Instantiate(Resources.Load("SubMenus/wcLossMenu"));
 					print("You loosed the tournament");
+					return;
 				}
 				Instantiate(Resources.Load("SubMenus/VersusMenu3d"));
 				Destroy(transform.root.gameObject);

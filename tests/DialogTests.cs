@@ -63,10 +63,13 @@ public class DialogTests : GameTest
 		TournamentPostMatchSummary summary = Counted<TournamentPostMatchSummary>(s => s.coinLabel);
 		Assert.Equal(("0", "match loss", false), (summary.coinLabel.text, summary.bonusLabel.text, summary.nextMatchButton.activeSelf));
 		summary.restartButtonClicked();
+		Find<AlertDialogManager>().closeButtonClicked();
+		EngineHost.Step();
+		summary.restartButtonClicked();
 		AlertDialogManager alert = Find<AlertDialogManager>();
 		Assert.Equal(("100", true), (alert.coinLabel.text, alert.coinWidget.activeSelf));
 		alert.okButtonClicked();
-		Assert.Equal((30, "Boxing_Match"), (GameConstants.getCoins(), Application.loadedLevelName));
+		Assert.Equal((30, "Boxing_Match", null), (GameConstants.getCoins(), Application.loadedLevelName, Find<InsufficientAmountDialogListener>()));
 
 		summary = Counted<TournamentPostMatchSummary>(s => s.coinLabel);
 		summary.restartButtonClicked();
@@ -94,10 +97,18 @@ public class DialogTests : GameTest
 	public void MatchEndQuitAsksUnlessItIsTheLastMatch()
 	{
 		GameConstants.suddenDeathMatchNumber = 4;
-		Make<TournamentMatchEndMenuManager>().QuitMatchButtonClicked();
+		GameConstants.winner = GameConstants.Winner.AI;
+		TournamentMatchEndMenuManager end = Make<TournamentMatchEndMenuManager>();
+		end.QuitMatchButtonClicked();
+		Find<AlertDialogManager>().closeButtonClicked();
+		EngineHost.Step();
+		end.QuitMatchButtonClicked();
 		Assert.Equal((4, ""), (GameConstants.suddenDeathMatchNumber, Application.loadedLevelName));
 		Find<AlertDialogManager>().okButtonClicked();
 		Assert.Equal((1, "MainMenuScene", MenuManager.MenuState.MAIN_MENU), (GameConstants.suddenDeathMatchNumber, Application.loadedLevelName, MenuManager.state));
+		GameConstants.suddenDeathMatchNumber = 4;
+		Make<AlertDialogManager>().okButtonClicked();
+		Assert.Equal(4, GameConstants.suddenDeathMatchNumber);
 
 		GameConstants.suddenDeathMatchNumber = 8;
 		Make<TournamentMatchEndMenuManager>().QuitMatchButtonClicked();

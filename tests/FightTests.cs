@@ -35,6 +35,17 @@ public class FightTests : GameTest
 	}
 
 	[Fact]
+	public void TheStartButtonCutsTheWarmUpShort()
+	{
+		LevelManager levelManager = FightScene.Build();
+		EngineHost.Run(10f);
+		Find<WarmUpPlayersMenuManager>().startMatchButtonClicked();
+		EngineHost.Run(10f);
+		Assert.DoesNotContain("focusEnemyPlayer", EngineHost.log);
+		Assert.Equal((true, true, LevelManager.GameCameraState.PLAYING), (levelManager.HUD.activeSelf, levelManager.player.activeSelf, LevelManager.cameraState));
+	}
+
+	[Fact]
 	public void StrongPunchesKnockTheOpponentOut()
 	{
 		LevelManager levelManager = StartFight();

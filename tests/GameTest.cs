@@ -49,8 +49,14 @@ public abstract class GameTest
 	/// <summary>Whether an instance of the Resources prefab at that path is in the scene.</summary>
 	protected static bool Opened(string path)
 	{
+		return Instances(path) > 0;
+	}
+
+	/// <summary>How many instances of the Resources prefab at that path are in the scene.</summary>
+	protected static int Instances(string path)
+	{
 		string name = path.Substring(path.LastIndexOf('/') + 1) + "(Clone)";
-		return System.Array.Exists(Object.FindObjectsOfType<Transform>(), t => t.name == name);
+		return System.Array.FindAll(Object.FindObjectsOfType<Transform>(), t => t.name == name).Length;
 	}
 
 	/// <summary>The header bar with its coin label, which several screens update.</summary>

@@ -106,23 +106,47 @@ public class WorldCupTests : GameTest
 		Assert.Equal((1, "Ghana", "3", 1), (GameConstants.wcMatchNumber, Row(groups.wcGroupA[0], 3), Row(groups.wcGroupA[0], 4), ((tournamentTeam)GameConstants.wcPlayingTeams[0]).lose));
 		groups.nextButtonClicked();
 		Assert.Equal("Japan", GameConstants.tournamentOppenentTeam);
+
+		EngineHost.Reset();
+		GameConstants.wcPlayingTeams.Clear();
+		GameConstants.wcPlayingTeams.Add(new tournamentTeam("England", "England", 3, 0, false, 1, 0, 0, false));
+		Table(1, ("Mexico", 3), ("Ghana", 0), ("Japan", 0), ("Russia", 0), ("Cuba", 0), ("Brazil", 0), ("USA", 0));
+		Groups().nextButtonClicked();
+		Assert.Equal("England", GameConstants.tournamentOppenentTeam);
 	}
 
 	[Fact]
 	public void AfterThreeMatchesTheTopOfGroupAGoesThrough()
 	{
 		Table(3, ("Mexico", 9), ("Ghana", 3), ("Japan", 3), ("England", 3), ("Russia", 6), ("Cuba", 6), ("Brazil", 3), ("USA", 0));
-		Groups().nextButtonClicked();
+		wcGroupStage groups = Groups();
+		groups.nextButtonClicked();
+		Find<AlertDialogManager>().closeButtonClicked();
+		EngineHost.Step();
+		groups.nextButtonClicked();
 		AlertDialogManager alert = Find<AlertDialogManager>();
 		Assert.StartsWith("good job", alert.descriptionLabel.text);
 		alert.okButtonClicked();
-		Assert.True(Opened("Menus/wcKnockOuts"));
+		Assert.Equal(1, Instances("Menus/wcKnockOuts"));
 
 		EngineHost.Reset();
 		GameConstants.wcPlayingTeams.Clear();
 		Table(3, ("Ghana", 6), ("Japan", 6), ("Mexico", 3), ("England", 3), ("Russia", 6), ("Cuba", 6), ("Brazil", 3), ("USA", 0));
 		Groups().nextButtonClicked();
 		Assert.True(Opened("SubMenus/wcLossMenu"));
+	}
+
+	/// <summary>The group screen after the final, its reset dialog opened with back and closed.</summary>
+	private static wcGroupStage BackAfterTheFinalThenClose()
+	{
+		Table(3, ("Mexico", 3), ("Ghana", 0), ("Japan", 0), ("England", 0), ("Russia", 0), ("Cuba", 0), ("Brazil", 0), ("USA", 0));
+		GameConstants.wcknockoutMatch = 2;
+		GameConstants.wcSavetournamentStaticVariablesValue();
+		wcGroupStage groups = Groups();
+		groups.backButtonClicked();
+		Find<AlertDialogManager>().closeButtonClicked();
+		EngineHost.Step();
+		return groups;
 	}
 
 	[Fact]
@@ -135,12 +159,15 @@ public class WorldCupTests : GameTest
 		groups.resetWorldCup();
 		Assert.Equal((0, true), (GameConstants.wcMatchNumber, Opened("Menus/MainMenu")));
 
-		Table(3, ("Mexico", 3), ("Ghana", 0), ("Japan", 0), ("England", 0), ("Russia", 0), ("Cuba", 0), ("Brazil", 0), ("USA", 0));
-		GameConstants.wcknockoutMatch = 2;
-		GameConstants.wcSavetournamentStaticVariablesValue();
-		Groups().backButtonClicked();
+		groups = BackAfterTheFinalThenClose();
+		groups.backButtonClicked();
 		(Find<AlertDialogManager>()).okButtonClicked();
-		Assert.Equal((0, 0, true), (GameConstants.wcMatchNumber, GameConstants.wcknockoutMatch, Opened("Menus/CareerMenu")));
+		Assert.Equal((0, 0, 1), (GameConstants.wcMatchNumber, GameConstants.wcknockoutMatch, Instances("Menus/CareerMenu")));
+
+		BackAfterTheFinalThenClose().nextButtonClicked();
+		EngineHost.Step();
+		Make<AlertDialogManager>().okButtonClicked();
+		Assert.Equal((2, 1), (GameConstants.wcknockoutMatch, Instances("Menus/CareerMenu")));
 	}
 
 	[Fact]
@@ -148,8 +175,18 @@ public class WorldCupTests : GameTest
 	{
 		(wcGroupStage.a1, wcGroupStage.b2, wcGroupStage.a2, wcGroupStage.b1) = ("Ghana", "Cuba", "Mexico", "Russia");
 		(wcGroupStage.a1PlayerName, wcGroupStage.b2PlayerName, wcGroupStage.a2PlayerName, wcGroupStage.b1PlayerName) = ("Kofi Mensah", "Raul Pena", "Ann", "Ivan Orlov");
-		KnockOuts().nextButtonClicked();
-		Assert.True(Opened("SubMenus/wcLossMenu"));
+		wcKnockOutStage beaten = KnockOuts();
+		beaten.nextButtonClicked();
+		EngineHost.Step();
+		Assert.Equal((true, false, false), (Opened("SubMenus/wcLossMenu"), Opened("SubMenus/VersusMenu3d"), beaten == null));
+		EngineHost.Reset();
+		GameConstants.wcknockoutMatch = 1;
+		GameConstants.wcFinalTeams.Add(new tournamentTeam("Russia", "Ivan Orlov", 0, 0, false, 0, 0, 0, false));
+		GameConstants.wcSavetournamentStaticVariablesValue();
+		beaten = KnockOuts();
+		beaten.nextButtonClicked();
+		EngineHost.Step();
+		Assert.Equal((true, false, false), (Opened("SubMenus/wcLossMenu"), Opened("SubMenus/VersusMenu3d"), beaten == null));
 
 		EngineHost.Reset();
 		GameConstants.wcQuitAndResetStaticVariables();

@@ -20,5 +20,10 @@ namespace UnityEngine
 		{
 			return a < b ? a : b;
 		}
+
+		public static int Max (int a, int b)
+		{
+			return a > b ? a : b;
+		}
 	}
 }
