@@ -8,10 +8,6 @@ public class Area : MonoBehaviour {
 	public GoalKeeper goalkeeper;
 	CoreGame coreGame;
 
-	public Area()
-	{
-	}
-
 	void Start () {
 		coreGame = FindObjectOfType (typeof (CoreGame)) as CoreGame;
 	}

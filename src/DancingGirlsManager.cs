@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class DancingGirlsManager : MonoBehaviour {
 
-    public DancingGirlsManager()
-    {
-
-    }
-
     void Awake()
 	{
 		startDancing ();

@@ -19,10 +19,6 @@ public class HudButtonListener : MonoBehaviour
 	public UILabel notificationLabel;
 	public GameObject joystickDummyButton;
 
-	public HudButtonListener ()
-	{
-	}
-
 	public void pauseButtonClicked ()
 	{
 		// Does nothing while time scale is zero.

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class HudScript : MonoBehaviour {
 
-	public HudScript()
-	{
-	}
-
 	// Use this for initialization
 	void Start () {
 

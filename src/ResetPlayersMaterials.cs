@@ -1,6 +1,4 @@
-using System.Runtime.CompilerServices;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.SceneManagement;
 
 public class ResetPlayersMaterials : MonoBehaviour {

@@ -5,10 +5,6 @@ public class ScoreHUD : MonoBehaviour
 
 		CoreGame inGame;
 
-		public ScoreHUD ()
-		{
-		}
-
 		void Start ()
 		{
 				inGame = FindObjectOfType (typeof(CoreGame)) as CoreGame;

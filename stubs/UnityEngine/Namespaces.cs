@@ -1,13 +1,9 @@
-// Stand-in for the Unity engine's UnityEngine.UI, UnityEngine.SceneManagement and
-// UnityEngine.SocialPlatforms namespaces, which some scripts import and none use.
+// Stand-in for the Unity engine's UnityEngine.UI and UnityEngine.SceneManagement namespaces,
+// which some scripts import and none use.
 namespace UnityEngine.UI
 {
 }
 
 namespace UnityEngine.SceneManagement
-{
-}
-
-namespace UnityEngine.SocialPlatforms
 {
 }
