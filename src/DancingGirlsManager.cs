@@ -20,7 +20,7 @@ public class DancingGirlsManager : MonoBehaviour {
 		int genRandIndex = Random.Range (1, 4);
 		for(int i = 0 ; i < transform.childCount; i++)
 		{
-			GameObject girl = (GameObject)transform.GetChild (i).gameObject;
+			GameObject girl = transform.GetChild (i).gameObject;
 			girl.GetComponent<Animation>().Play ("dance_"+genRandIndex);
 		}
 	}

@@ -29,7 +29,7 @@ public class HudButtonListener : MonoBehaviour
 			GameObject ui = GameObject.FindGameObjectWithTag ("UI");
 			if (ui != null) {
 				AdConstants.currentState = AdConstants.States.OnPause;
-				GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
+				ui.GetComponent<AdManager>().ChangeState();
 			}
 		}
 
@@ -37,27 +37,27 @@ public class HudButtonListener : MonoBehaviour
 
 	public void passButtonPressed ()
 	{
-		sphere.GetComponent<Ball> ().pressiPhonePassButton = true;
+		sphere.pressiPhonePassButton = true;
 	} 
 
 	public void passButtonReleased ()
 	{
-		sphere.GetComponent<Ball> ().pressiPhonePassButton = false;
+		sphere.pressiPhonePassButton = false;
 		
 	} 
 
 	public void kickButtonPressed ()
 	{
-		sphere.GetComponent<Ball> ().pressiPhoneShootButton = true;
+		sphere.pressiPhoneShootButton = true;
 		
 		
 	} 
 
 	public void kickButtonReleased ()
 	{
-		sphere.GetComponent<Ball> ().pressiPhoneShootButton = false;
+		sphere.pressiPhoneShootButton = false;
 		// The Ended flag is set on release, in addition to clearing the held flag.
-		sphere.GetComponent<Ball> ().pressiPhoneShootButtonEnded = true;
+		sphere.pressiPhoneShootButtonEnded = true;
 	} 
 
 	public void showNotificationLabelForText (string text, float animationDuration)

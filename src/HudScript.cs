@@ -31,7 +31,7 @@ public class HudScript : MonoBehaviour {
 						GameObject ui = GameObject.FindGameObjectWithTag ("UI");
 						if (ui != null) {
 								AdConstants.currentState = AdConstants.States.OnPause;
-								GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
+								ui.GetComponent<AdManager>().ChangeState();
 						}
 						
 						Instantiate (Resources.Load ("SubMenus/PauseMenu"));

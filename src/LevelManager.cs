@@ -263,8 +263,8 @@ public class LevelManager : MonoBehaviour
 				
 				// The hit term uses integer division: life 80 with 7 hits gives 80/20 + 3 = 7.
 				// These locals hide the fields of the same name.
-				float playerPoints = (GameConstants.playerLife/20 + plSuccessHitsPerRound / (2));
-				float aiPoints = (GameConstants.enemyLife/20 + aiSuccessHitsPerRound / (2));
+				float playerPoints = (GameConstants.playerLife/20 + plSuccessHitsPerRound / 2);
+				float aiPoints = (GameConstants.enemyLife/20 + aiSuccessHitsPerRound / 2);
 				// One entry per round in each list; EndGame walks both lists with the same index.
 				GameConstants.plRoundPoints.Add(playerPoints);
 				GameConstants.aiRoundPoints.Add(aiPoints);
@@ -433,8 +433,7 @@ public class LevelManager : MonoBehaviour
 				player.transform.rotation = playerInitRotation;
 				player.GetComponent<playerStatus>().stamina = 100;
 				// Integer overload: adds 10 to 19 life, capped at 100, e.g. 90 + 15 becomes 100.
-				float getValue = UnityEngine.Random.Range(10, 20);
-				player.GetComponent<playerStatus>().life += getValue;
+				player.GetComponent<playerStatus>().life += UnityEngine.Random.Range(10, 20);
 				if(player.GetComponent<playerStatus>().life > 100)
 					player.GetComponent<playerStatus>().life = 100;
 		}
@@ -445,8 +444,7 @@ public class LevelManager : MonoBehaviour
 				enemy.transform.rotation = enemyInitRotation;
 				enemy.GetComponent<AiScript>().stamina = 100;
 				// Same regain as the player: 10 to 19, capped at 100.
-				float getValue = UnityEngine.Random.Range(10, 20);
-				enemy.GetComponent<AiScript>().life += getValue;
+				enemy.GetComponent<AiScript>().life += UnityEngine.Random.Range(10, 20);
 				if(enemy.GetComponent<AiScript>().life > 100)
 					enemy.GetComponent<AiScript>().life = 100;
 		}

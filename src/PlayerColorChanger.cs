@@ -38,7 +38,7 @@ public class PlayerColorChanger : MonoBehaviour {
 		
 		// Screen coordinates are used as texture coordinates shifted by paramX and paramY, so the
 		// offsets must match where the picker sits on screen and its scale.
-		Color pickedColor = colorPicker.GetPixel(((int)clickX) + paramX , ((int)clickY )+ paramY);
+		Color pickedColor = colorPicker.GetPixel(clickX + paramX , clickY + paramY);
 		itemColor.color = pickedColor;
 		print("Plane Color: " + itemColor.color);
 

@@ -60,7 +60,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
         else {
             // At the cap of 90 the whole buy control (the label's parent) is removed, as no
             // further upgrade exists.
-            UnityEngine.Object.Destroy(this.buyStaminaLabel.gameObject.transform.parent.gameObject);
+            Destroy(this.buyStaminaLabel.gameObject.transform.parent.gameObject);
         }
         this.player_current_defenseValue.text = "" + GameConstants.PLAYER_DEFENCE_VALUE;
         this.currentDefense.value = GameConstants.PLAYER_DEFENCE_VALUE/100;
@@ -71,7 +71,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
         }
         else
         {
-            UnityEngine.Object.Destroy(this.buyDefenceLabel.gameObject.transform.parent.gameObject);
+            Destroy(this.buyDefenceLabel.gameObject.transform.parent.gameObject);
         }
         this.player_current_strengthValue.text = "" + GameConstants.PLAYER_ATTACK_VALUE;
         this.currentStrength.value = GameConstants.PLAYER_ATTACK_VALUE/100;
@@ -82,7 +82,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
         }
         else
         {
-            UnityEngine.Object.Destroy(this.buyStrengthLabel.gameObject.transform.parent.gameObject);
+            Destroy(this.buyStrengthLabel.gameObject.transform.parent.gameObject);
         }
         this.player_current_kickValue.text = "" + GameConstants.PLAYER_KICK_VALUE;
         this.currentKick.value = GameConstants.PLAYER_KICK_VALUE/100;
@@ -93,7 +93,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
         }
         else
         {
-            UnityEngine.Object.Destroy(this.buyKickLabel.gameObject.transform.parent.gameObject);
+            Destroy(this.buyKickLabel.gameObject.transform.parent.gameObject);
         }
     }
 	
@@ -118,12 +118,12 @@ public class PlayerGymMenuScript : MonoBehaviour {
             {
                 // Destroyed here, but the label is still written a few lines below when
                 // nextStamina is under 0.9.
-                UnityEngine.Object.Destroy(this.buyStaminaLabel.gameObject.transform.parent.gameObject);
+                Destroy(this.buyStaminaLabel.gameObject.transform.parent.gameObject);
             }
             // ScaleFrom shrinks the value label to zero and pops it back; the delayed ScaleTo then
             // ensures it finishes at full size.
-            iTween.ScaleFrom(this.player_current_staminaValue.gameObject, iTween.Hash(new object[] { "x", 0, "y", 0, "z", 0, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce" }));
-            iTween.ScaleTo(this.player_current_staminaValue.gameObject, iTween.Hash(new object[] { "x", 1, "y", 1, "z", 1, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce", "delay", 0.4f }));
+            iTween.ScaleFrom(this.player_current_staminaValue.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce"));
+            iTween.ScaleTo(this.player_current_staminaValue.gameObject, iTween.Hash("x", 1, "y", 1, "z", 1, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce", "delay", 0.4f));
             this.player_current_staminaValue.text = "" + GameConstants.PLAYER_SPEED_VALUE;
             this.currentStamina.value = GameConstants.PLAYER_SPEED_VALUE/100;
             updateCoins();
@@ -154,10 +154,10 @@ public class PlayerGymMenuScript : MonoBehaviour {
             GameConstants.PLAYER_DEFENCE_VALUE += 10f;
             if (GameConstants.PLAYER_DEFENCE_VALUE >= 90)
             {
-                UnityEngine.Object.Destroy(this.buyDefenceLabel.gameObject.transform.parent.gameObject);
+                Destroy(this.buyDefenceLabel.gameObject.transform.parent.gameObject);
             }
-            iTween.ScaleFrom(this.player_current_defenseValue.gameObject, iTween.Hash(new object[] { "x", 0, "y", 0, "z", 0, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce" }));
-            iTween.ScaleTo(this.player_current_defenseValue.gameObject, iTween.Hash(new object[] { "x", 1, "y", 1, "z", 1, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce", "delay", 0.4f }));
+            iTween.ScaleFrom(this.player_current_defenseValue.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce"));
+            iTween.ScaleTo(this.player_current_defenseValue.gameObject, iTween.Hash("x", 1, "y", 1, "z", 1, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce", "delay", 0.4f));
             this.player_current_defenseValue.text = "" + GameConstants.PLAYER_DEFENCE_VALUE;
             this.currentDefense.value = GameConstants.PLAYER_DEFENCE_VALUE/100;
             updateCoins();
@@ -184,11 +184,11 @@ public class PlayerGymMenuScript : MonoBehaviour {
             GameConstants.PLAYER_ATTACK_VALUE += 10f;
             if (GameConstants.PLAYER_ATTACK_VALUE >= 90)
             {
-                UnityEngine.Object.Destroy(this.buyStrengthLabel.gameObject.transform.parent.gameObject);
+                Destroy(this.buyStrengthLabel.gameObject.transform.parent.gameObject);
             }
-            iTween.ScaleFrom(this.player_current_strengthValue.gameObject, iTween.Hash(new object[] { "x", 0, "y", 0, "z", 0, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce" }));
+            iTween.ScaleFrom(this.player_current_strengthValue.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce"));
             // This delay is 0.3s, equal to the ScaleFrom time, while the other stats use 0.4s.
-            iTween.ScaleTo(this.player_current_strengthValue.gameObject, iTween.Hash(new object[] { "x", 1, "y", 1, "z", 1, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce", "delay", 0.3f }));
+            iTween.ScaleTo(this.player_current_strengthValue.gameObject, iTween.Hash("x", 1, "y", 1, "z", 1, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce", "delay", 0.3f));
             this.player_current_strengthValue.text = "" + GameConstants.PLAYER_ATTACK_VALUE;
             this.currentStrength.value = GameConstants.PLAYER_ATTACK_VALUE / 100;
             updateCoins();
@@ -215,23 +215,23 @@ public class PlayerGymMenuScript : MonoBehaviour {
         GameConstants.neededCoins = difference;
         // Subscribes to a static event; the handler unsubscribes itself, so each popup adds and
         // removes one handler.
-        InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += new InsufficientAmountDialogListener.OnClickEvent(this.AlertDialogConfirmButtonClicked);
+        InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
         InsufficientAmountDialogListener.descriptionText = "InSufficient Coins";
         AlertDialogManager.enableCloseButton = true;
-        UnityEngine.Object.Instantiate(Resources.Load("SubMenus/InsufficientAmoutDialog"));
+        Instantiate(Resources.Load("SubMenus/InsufficientAmoutDialog"));
     }
 
     private void AlertDialogConfirmButtonClicked()
     {
         Debug.Log("onclick Event recieved in button listener");
-        InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= new InsufficientAmountDialogListener.OnClickEvent(this.AlertDialogConfirmButtonClicked);
+        InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
     }
 
     public void updateCoins()
     {
         // Requires an object tagged Header holding a HeaderMenuListener in the scene, or this
         // throws.
-        UnityEngine.GameObject.FindGameObjectWithTag("Header").GetComponent<HeaderMenuListener>().updateCoins();
+        GameObject.FindGameObjectWithTag("Header").GetComponent<HeaderMenuListener>().updateCoins();
     }
 
     /// <summary>
@@ -242,18 +242,18 @@ public class PlayerGymMenuScript : MonoBehaviour {
     {
         if (MenuManager.subState == MenuManager.GameState.VERSUS_SUBMENU)
         {
-            UnityEngine.Object.Instantiate(Resources.Load("SubMenus/VersusMenu3d"));
-            UnityEngine.Object.Destroy(this.gameObject.transform.root.gameObject);
+            Instantiate(Resources.Load("SubMenus/VersusMenu3d"));
+            Destroy(this.gameObject.transform.root.gameObject);
         }
         else if (Application.loadedLevelName.Equals("Boxing_Match"))
         {
-            UnityEngine.Object.Destroy(this.gameObject.transform.root.gameObject);
+            Destroy(this.gameObject.transform.root.gameObject);
         }
         else
         {
             MenuManager.state = MenuManager.MenuState.MAIN_MENU;
-            UnityEngine.Object.Instantiate(Resources.Load("Menus/MainMenu"));
-            UnityEngine.Object.Destroy(this.gameObject.transform.root.gameObject);
+            Instantiate(Resources.Load("Menus/MainMenu"));
+            Destroy(this.gameObject.transform.root.gameObject);
         }
     }
 
@@ -266,10 +266,10 @@ public class PlayerGymMenuScript : MonoBehaviour {
             GameConstants.PLAYER_KICK_VALUE += 10f;
             if (GameConstants.PLAYER_KICK_VALUE >= 90)
             {
-                UnityEngine.Object.Destroy(this.buyKickLabel.gameObject.transform.parent.gameObject);
+                Destroy(this.buyKickLabel.gameObject.transform.parent.gameObject);
             }
-            iTween.ScaleFrom(player_current_kickValue.gameObject, iTween.Hash(new object[] { "x", 0, "y", 0, "z", 0, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce" }));
-            iTween.ScaleTo(player_current_kickValue.gameObject, iTween.Hash(new object[] { "x", 1, "y", 1, "z", 1, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce", "delay", 0.4f }));
+            iTween.ScaleFrom(player_current_kickValue.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce"));
+            iTween.ScaleTo(player_current_kickValue.gameObject, iTween.Hash("x", 1, "y", 1, "z", 1, "Time", 0.3f, "ignoretimescale", true, "EaseType", "easeOutBounce", "delay", 0.4f));
             player_current_kickValue.text = "" + GameConstants.PLAYER_KICK_VALUE;
             this.currentKick.value = GameConstants.PLAYER_KICK_VALUE/100;
             this.updateCoins();

@@ -9,7 +9,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour {
     private int playerNum = 8;
     public UILabel team1Name;
     public UILabel team2Name;
-    public UnityEngine.GameObject buyButtonWidget;
+    public GameObject buyButtonWidget;
     public UILabel playerPriceLabel;
     public UISprite team1Flag;
     public UISprite team2Flag;
@@ -29,8 +29,8 @@ public class SelectEnemyPlayerScript : MonoBehaviour {
     private int randonmAnimationCount;
     private int playerPrice;
     public AudioClip swipeSound;
-    public UnityEngine.GameObject nextButton;
-    public UnityEngine.GameObject PlayerChangeButtons;
+    public GameObject nextButton;
+    public GameObject PlayerChangeButtons;
     public Material opponentsShortsMaterial;
     public UILabel timeLabel;
 
@@ -201,7 +201,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour {
         // The chosen rival is stored before the scene load so gameplay can read it.
         ControllerScript.team2 = playerNum;
         ControllerScript.LoadGamePlayScene();
-        UnityEngine.Object.Destroy(this.gameObject.transform.root.gameObject);
+        Destroy(this.gameObject.transform.root.gameObject);
     }
 
     public void backButtonClicked()
@@ -219,7 +219,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour {
         {
             Instantiate(Resources.Load("Menus/wcGroupStage"));
         }
-        UnityEngine.Object.Destroy(this.gameObject.transform.root.gameObject);
+        Destroy(this.gameObject.transform.root.gameObject);
     }
 
     /// <summary>
@@ -238,16 +238,16 @@ public class SelectEnemyPlayerScript : MonoBehaviour {
         else
         {
             GameConstants.neededCoins = this.playerPrice - GameConstants.getCoins();
-            InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += new InsufficientAmountDialogListener.OnClickEvent(this.AlertDialogConfirmButtonClicked);
+            InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
             InsufficientAmountDialogListener.descriptionText = "InSufficient Coins";
             AlertDialogManager.enableCloseButton = true;
-            UnityEngine.Object.Instantiate(Resources.Load("SubMenus/InsufficientAmoutDialog"));
+            Instantiate(Resources.Load("SubMenus/InsufficientAmoutDialog"));
         }
     }
 
     private void AlertDialogConfirmButtonClicked()
     {
-        InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= new InsufficientAmountDialogListener.OnClickEvent(this.AlertDialogConfirmButtonClicked);
+        InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
     }
 
     private void updateEnemyPrice()

@@ -176,7 +176,7 @@ public class wcGroupStage : MainMenuListener
 		teamNamesArray[0] = ControllerScript.team1Name;
 		print("my team name is .  " + ControllerScript.team1Name);
 		wcTeamArray [0] = teamNamesArray [0];
-		wcTeamPlayerName [0] = GameConstants.getPlayerName().ToString();
+		wcTeamPlayerName [0] = GameConstants.getPlayerName();
 		for(int i = 1; i < 8; i++){
 			if(ControllerScript.getTeamNameInt(i).Equals(ControllerScript.team1Name)){
 				print("matched: " + teamNamesArray[i]);

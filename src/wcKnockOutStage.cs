@@ -53,7 +53,7 @@ public class wcKnockOutStage : MonoBehaviour {
 			}
 		}
 		// Keeps the player's name on a1, matching the team swap made in wcGroupStage.groupA.
-		if(wcGroupStage.a2PlayerName.Equals(GameConstants.getPlayerName().ToString())){
+		if(wcGroupStage.a2PlayerName.Equals(GameConstants.getPlayerName())){
 			string str = wcGroupStage.a1PlayerName;
 			wcGroupStage.a1PlayerName = wcGroupStage.a2PlayerName;
 			wcGroupStage.a2PlayerName = str;
@@ -100,7 +100,7 @@ public class wcKnockOutStage : MonoBehaviour {
 			Winner.spriteName = GameConstants.winningTeamName;
 			
 			if(GameConstants.winningTeamName.Equals(ControllerScript.team1Name)){
-				WinnerLabel.text = GameConstants.getPlayerName ().ToString () + "(" + GameConstants.winningTeamName + ")";
+				WinnerLabel.text = GameConstants.getPlayerName () + "(" + GameConstants.winningTeamName + ")";
 			}
 			else
 			{
