@@ -25,7 +25,7 @@ public class LevelManager : MonoBehaviour
 		public int currentRound = 1;
 		public static int roundsPerGame = 1;
 		public static int secondsPerRound = 15;
-		public int iii;
+		public int frameCount;
 		public GameObject HUD;
 		private GameObject enemyPlayer;
 		private GameObject blood;
@@ -179,7 +179,7 @@ public class LevelManager : MonoBehaviour
 		void Update ()
 		{
 				
-				iii++;
+				frameCount++;
 				
 				// Update runs every frame, but TimeOutRound resets currentSecond before its first
 				// yield, so only one timeout coroutine starts per round.

@@ -7,13 +7,13 @@ public class Testing : MonoBehaviour {
 	/// </summary>
 	public static bool testing = true;
 	private GameObject goalkeeper;
-	private GameObject oppnonentGoalkeeper;
+	private GameObject opponentGoalkeeper;
 	
 	public CoreGame coreGame;
 	// Use this for initialization
 	void Start () {
 		goalkeeper = GameObject.FindGameObjectWithTag ("GoalKeeper");
-		oppnonentGoalkeeper = GameObject.FindGameObjectWithTag ("GoalKeeper_Opponent");
+		opponentGoalkeeper = GameObject.FindGameObjectWithTag ("GoalKeeper_Opponent");
 	}
 	
 	// Update is called once per frame
@@ -26,13 +26,13 @@ public class Testing : MonoBehaviour {
 		if(Input.GetKeyUp(KeyCode.A))
 		{
 			goalkeeper.SetActive(false);
-			oppnonentGoalkeeper.SetActive(false);
+			opponentGoalkeeper.SetActive(false);
 		}
 
 		if(Input.GetKeyUp(KeyCode.S))
 		{
 			goalkeeper.SetActive(true);
-			oppnonentGoalkeeper.SetActive(true);
+			opponentGoalkeeper.SetActive(true);
 		}
 
 		if(Input.GetKeyUp(KeyCode.D))

@@ -21,14 +21,14 @@ public class TournamentPostMatchSummary : MonoBehaviour {
             GameConstants.recordAMatchWon();
             print("KO Match Number: " + GameConstants.suddenDeathMatchNumber);
             // Reward grows by 10 per match: with a base of 50, match 3 pays 50 + 2*10 = 70.
-            int val = (GameConstants.coinsToWinSuddenDeathMatch +(GameConstants.suddenDeathMatchNumber - 1)*10);
-            coinLabel.gameObject.GetComponent<NGUICountingLabelScript>().endingValue = val;
-            print("Win Bonus: " + val);
-            coinLabel.text = val.ToString();
+            int winBonus = (GameConstants.coinsToWinSuddenDeathMatch +(GameConstants.suddenDeathMatchNumber - 1)*10);
+            coinLabel.gameObject.GetComponent<NGUICountingLabelScript>().endingValue = winBonus;
+            print("Win Bonus: " + winBonus);
+            coinLabel.text = winBonus.ToString();
             bonusLabel.text = "reward";
             // Coins are credited once per Start, so re-entering this screen after a win pays
             // again.
-            GameConstants.updateCoins(GameConstants.getCoins() + val );
+            GameConstants.updateCoins(GameConstants.getCoins() + winBonus );
             // Requires an object tagged "PlayerGymDialog" in the scene, or this line throws.
             GameObject.FindGameObjectWithTag("PlayerGymDialog").GetComponent<PlayerGymMenuScript>().updateCoins();
 

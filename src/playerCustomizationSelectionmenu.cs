@@ -8,7 +8,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour
 {
 
     public UILabel playerName;
-	int number=1;
+	int shirtNumber=1;
 	int shortNumber=1;
 	public Material playerShirt;
 	public Material playerShort;
@@ -27,7 +27,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour
 		// "Textures/Shirts/Shirt_3".
 		playerShirt.mainTexture = Resources.Load("Textures/Shirts/Shirt_"+GameConstants.loadPlayerShirt()) as Texture2D;
 		playerShort.mainTexture = Resources.Load("Textures/Shorts/Shorts_"+GameConstants.loadPlayerShort()) as Texture2D;
-		number = GameConstants.loadPlayerShirt();
+		shirtNumber = GameConstants.loadPlayerShirt();
 		shortNumber = GameConstants.loadPlayerShort();
     }
 
@@ -104,31 +104,31 @@ public class playerCustomizationSelectionmenu : MonoBehaviour
 
 	public void shirtUpButtonClick(){
 
-		number++;
+		shirtNumber++;
 		
 		// Indices cycle within 1..7: stepping up from 7 wraps to 1.
-		if(number>7){
-			number=1;
+		if(shirtNumber>7){
+			shirtNumber=1;
 		}
 
-		playerShirt.mainTexture = Resources.Load("Textures/Shirts/Shirt_"+number) as Texture2D;
+		playerShirt.mainTexture = Resources.Load("Textures/Shirts/Shirt_"+shirtNumber) as Texture2D;
 		
 		// Saved on every step, so the choice persists without a confirm button.
-		GameConstants.savePlayerShirt(number);
+		GameConstants.savePlayerShirt(shirtNumber);
 	}
 	
 	public void shirtDownButtonClick(){
 		
-		number--;
+		shirtNumber--;
 		
 		// Stepping down from 1 wraps to 7.
-		if(number<1){
-			number=7;
+		if(shirtNumber<1){
+			shirtNumber=7;
 		}
 		
-		playerShirt.mainTexture = Resources.Load("Textures/Shirts/Shirt_"+number) as Texture2D;
+		playerShirt.mainTexture = Resources.Load("Textures/Shirts/Shirt_"+shirtNumber) as Texture2D;
 		
-		GameConstants.savePlayerShirt(number);
+		GameConstants.savePlayerShirt(shirtNumber);
 	}
 
 	public void shortUpButtonClick(){

@@ -102,8 +102,8 @@ public class wcGroupStage : MainMenuListener
 		// Before any match all points are zero, so the draw order is kept; once matches are
 		// played, tables sort by points, highest first.
 		if(GameConstants.wcMatchNumber >= 1){
-			tournament1.wcTeams.Sort(new sortPlayerStatsSpeed());
-			tournament2.wcTeams.Sort(new sortPlayerStatsSpeed());
+			tournament1.wcTeams.Sort(new sortTeamsByPoints());
+			tournament2.wcTeams.Sort(new sortTeamsByPoints());
 		}
 		gA.SetActive(true);
 		gB.SetActive(false);
@@ -122,16 +122,16 @@ public class wcGroupStage : MainMenuListener
 	/// <summary>
 	/// Sorts by points in descending order; equal points compare as 0, so ties keep no set order.
 	/// </summary>
-	private class sortPlayerStatsSpeed : IComparer
+	private class sortTeamsByPoints : IComparer
 	{
 		int IComparer.Compare(System.Object a, System.Object b)
 		{
-			tournamentTeam a1 = (tournamentTeam)a;
-			tournamentTeam b1 = (tournamentTeam)b;
+			tournamentTeam teamA = (tournamentTeam)a;
+			tournamentTeam teamB = (tournamentTeam)b;
 
-			if (a1.pointss < b1.pointss)
+			if (teamA.pointss < teamB.pointss)
 				return 1;
-			if (a1.pointss > b1.pointss)
+			if (teamA.pointss > teamB.pointss)
 				return -1;
 			else
 				return 0;
