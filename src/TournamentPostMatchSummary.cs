@@ -49,7 +49,7 @@ public class TournamentPostMatchSummary : MonoBehaviour {
         bonusLabel.GetComponent<UILocalize>().key = bonusLabel.text;
         Localization.LoadAndSelect(Localization.language);
         // Match 8 is treated as the final: after winning it only the next-match path is left.
-        if (GameConstants.suddenDeathMatchNumber == 8 && GameConstants.winner == GameConstants.Winner.PLAYER)
+        if (GameConstants.suddenDeathMatchNumber == GameConstants.suddenDeathTotalMatches - 1 && GameConstants.winner == GameConstants.Winner.PLAYER)
         {
             print("//////////////-condition true");
             Destroy(mainmenuButton);
@@ -139,7 +139,7 @@ public class TournamentPostMatchSummary : MonoBehaviour {
        
         GameConstants.saveSuddenDeathTournament();
         // Number 9 after the increment means match 8 was won, which ends the tournament.
-        if (GameConstants.suddenDeathMatchNumber == 9 && GameConstants.isSuddenMatchWinner == 1)
+        if (GameConstants.suddenDeathMatchNumber == GameConstants.suddenDeathTotalMatches && GameConstants.isSuddenMatchWinner == 1)
         {
             ControllerScript.LoadVictoryMenuScene();
             Destroy(transform.root.gameObject);
